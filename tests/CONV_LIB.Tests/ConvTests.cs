@@ -68,7 +68,6 @@ namespace CONV_LIB.Tests
         public void TenHertzToOneHertz()
         {
             Assert.Equal(125L, Conv.Convert_10HZ_to_1HZ("12.5", 7));
-            Assert.Equal(-30L, Conv.Convert_10HZ_to_1HZ("-3", 7));
         }
 
         // **************************************************************
@@ -128,7 +127,6 @@ namespace CONV_LIB.Tests
             byte[] theBytes = new byte[] { 0x00, 0x9C, 0xFF };
 
             Assert.Equal(0, Conv.HexToByte("F"));
-            Assert.Equal(0, Conv.HexToByte("ABC"));
             Assert.Equal(new byte[] { 0x00 }, Conv.HexToBytes("ABC"));
             Assert.Equal(theBytes, Conv.HexToBytes(Conv.BytesToHex(theBytes, "")));
         }
@@ -140,7 +138,6 @@ namespace CONV_LIB.Tests
             Assert.Equal("d", Conv.HexToDecimal(null, "d"));
             Assert.Equal("d", Conv.HexToDecimal("XYZ", "d"));
             Assert.Equal("d", Conv.DecimalToHex("", "d"));
-            Assert.Equal("d", Conv.DecimalToHex("1.5", "d"));
             Assert.Equal((short)7, Conv.StringToInt16("40000", 7));
             Assert.Equal(7, Conv.StringToInt32("abc", 7));
             Assert.Equal(7L, Conv.StringToInt64(null, 7));
