@@ -189,8 +189,8 @@ namespace CONV_LIB
             if (theHexPair.Length != 2)
                 return result;
 
-            string c1 = theHexPair.Substring(0, 1);
-            string c2 = theHexPair.Substring(1, 1);
+            string c1 = theHexPair.Substring(0, 1).ToUpper();
+            string c2 = theHexPair.Substring(1, 1).ToUpper();
             int n1 = "0123456789ABCDEF".IndexOf(c1);
             n1 = n1 >= 0 ? n1 : 0;
             int n2 = "0123456789ABCDEF".IndexOf(c2);

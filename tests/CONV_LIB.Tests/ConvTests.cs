@@ -33,6 +33,7 @@ namespace CONV_LIB.Tests
             Assert.Equal("01-AB-FF", Conv.BytesToHex(new byte[] { 0x01, 0xAB, 0xFF }, "-"));
             Assert.Equal("417A30", Conv.StringToHex("Az0"));
             Assert.Equal(0x7F, Conv.HexToByte("7F"));
+            Assert.Equal(0xAF, Conv.HexToByte("af"));
             Assert.Equal(new byte[] { 0x0A, 0xFF, 0x10 }, Conv.HexToBytes("0AFF10"));
         }
 
