@@ -5,8 +5,6 @@ namespace CONV_LIB.Tests
 {
     public class ConvTests
     {
-        // ************************** ONE TEST A JOB *******************************
-
         // **************************************************************
         [Fact]
         public void LineEnds()
@@ -107,8 +105,6 @@ namespace CONV_LIB.Tests
             theCheckBox.CheckState = Conv.ConvertToCheckState("Indeterminate");
             Assert.Equal("Indeterminate", Conv.ConvertToString(theCheckBox));
         }
-
-        // ************************** RULES THE JOBS REST ON *******************************
 
         // **************************************************************
         [Fact]
